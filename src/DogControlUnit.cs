@@ -37,6 +37,10 @@ public class DogControlUnit : MonoBehaviour {
             // Barking near the old man asks for a throw; he only throws when no stick is out.
             if (_nearOjisan)
                 Ojisan.SendMessage("ThrowStick");
+            if (_nearBackyardTree)
+                TodoList.SendMessage("Objective1", 0);
+            if (_nearOjisan)
+                TodoList.SendMessage("Objective1", 1);
             // Barking while carrying also drops the stick.
             if (Stick.activeSelf)
                 DropStick();

@@ -44,8 +44,7 @@ public class DogTodoList : MonoBehaviour {
     public void NextObjective()
     {
         TodoList[_iterator].Done = true;
-        // Post-increment shows the instruction of the objective just marked done, then moves on.
-        guiText.text = TodoList[_iterator++].Instruction;
+        guiText.text = TodoList[++_iterator].Instruction;
     }
 }
 

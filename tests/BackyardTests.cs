@@ -148,6 +148,18 @@ public class BackyardTests
     }
 
     [Fact]
+    public void BarkingAtTheTreeThenGranpaAdvancesTheTodoList()
+    {
+        GUIText todo = Named("Todo list").guiText;
+        Play("press Backspace", "enter Dog BackyardTree", "press Fire2");
+        Assert.Equal("2. Bark at granpa", todo.text);
+        Play("press Fire2");
+        Assert.Equal("2. Bark at granpa", todo.text);
+        Play("exit Dog BackyardTree", "enter Dog Ojisan", "press Fire2");
+        Assert.Equal("3. Play fetch with granpa for a while.", todo.text);
+    }
+
+    [Fact]
     public void GranpaFacesTheDogAndTheSunTurns()
     {
         Play("press Backspace", "move 5 0", "wait 10");
