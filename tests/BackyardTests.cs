@@ -160,12 +160,18 @@ public class BackyardTests
     }
 
     [Fact]
-    public void GranpaFacesTheDogAndTheSunTurns()
+    public void GranpaFacesTheDog()
     {
-        Play("press Backspace", "move 5 0", "wait 10");
+        Play("press Backspace", "move 5 0", "wait 1");
         Vector3 toDog = Named("Dog").transform.position - Named("Ojisan").transform.position;
         toDog.Normalize();
         Assert.True(Vector3.Distance(toDog, Named("Ojisan").transform.forward) < 0.001f);
+    }
+
+    [Fact]
+    public void TheSunTurnsSlowly()
+    {
+        Play("wait 10");
         Assert.InRange(Named("Sun").transform.forward.x, 0.10f, 0.11f);
     }
 }
