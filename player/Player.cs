@@ -66,8 +66,8 @@ public static class Player
             controller.velocity = _motion;
             controller.isGrounded = _airborne <= 0;
             _airborne -= Time.deltaTime;
-            foreach (string part in new[] { "Dog", "Stick", "Tounge" })
-                Named(part).transform.position += _motion * Time.deltaTime;
+            foreach (GameObject part in new[] { dog, Named("Stick"), Named("Tounge") })
+                part.transform.position += _motion * Time.deltaTime;
         }
         Engine.Frame(pressed);
     }

@@ -43,9 +43,9 @@ namespace UnityEngine
         /// <summary>
         /// Turns z degrees about z, then x about x, then y about y, as Unity does.
         /// </summary>
-        public static Quaternion Euler(float x, float y, float z) => YawPitch(y * Math.PI / 180, x * Math.PI / 180, z * Math.PI / 180);
+        public static Quaternion Euler(float x, float y, float z) => YawPitchRoll(y * Math.PI / 180, x * Math.PI / 180, z * Math.PI / 180);
 
-        internal static Quaternion YawPitch(double yaw, double pitch, double roll = 0) =>
+        internal static Quaternion YawPitchRoll(double yaw, double pitch, double roll = 0) =>
             new Quaternion(N.Quaternion.CreateFromYawPitchRoll((float)yaw, (float)pitch, (float)roll));
 
         public static Quaternion Slerp(Quaternion from, Quaternion to, float t) => new Quaternion(N.Quaternion.Slerp(from._q, to._q, Math.Clamp(t, 0, 1)));

@@ -137,7 +137,7 @@ namespace UnityEngine
         public void LookAt(Transform target)
         {
             Vector3 d = target.position - position;
-            rotation = Quaternion.YawPitch(Math.Atan2(d.x, d.z), -Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z)));
+            rotation = Quaternion.YawPitchRoll(Math.Atan2(d.x, d.z), -Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z)));
         }
 
         /// <summary>
