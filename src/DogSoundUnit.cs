@@ -59,5 +59,7 @@ public class DogSoundUnit : MonoBehaviour {
     {
         if(_audio.isPlaying)
             _audio.Stop();
+        // Silence in place of the stopped loop lets the next PlayIdle or PlayRunning start it again.
+        _audio.clip = Silence;
     }
 }

@@ -31,7 +31,7 @@ public class LookUpAndDown : MonoBehaviour {
                 GameObject.Find("Score screen").SetActive(false);
             Timer.SetActive(true);
         }
-        else if (Input.GetKey(KeyCode.R))
+        else if (Input.GetKeyDown(KeyCode.R))
         {
             // R reloads the current scene while the intro camera is active.
             Application.LoadLevel(Application.loadedLevelName);

@@ -134,6 +134,7 @@ public class BackyardTests
         Assert.DoesNotContain("Running", output);
         Assert.Equal(false, nose["Grounded"]);
         Assert.Contains("Dog plays Running", Play("wait 0.4"));
+        Assert.Contains("Dog plays Running", Play("press Jump", "wait 0.6"));
     }
 
     [Fact]
