@@ -22,11 +22,11 @@ public class PointsCounter : MonoBehaviour
     public void StickRetrieved(bool catchedInMidAir)
     {
         // optimalTime is seconds, so 2.4 s gives a base of 240 points.
-        int totalScore = (int) (optimalTime * 100);
+        int baseScore = (int) (optimalTime * 100);
         stickPickupTime = Time.time - startTime;
         // Scales the base by how close the return was to optimal: 2.4 s optimal returned in 4.8 s
         // gives 240 * 0.5 = 120.
-        int finalScore = (int)(optimalTime / stickPickupTime * totalScore);
+        int finalScore = (int)(optimalTime / stickPickupTime * baseScore);
         guiText.text = finalScore + "p";
         TotalScore += finalScore;
         GameObject.Find("Total score").guiText.text = TotalScore.ToString();
