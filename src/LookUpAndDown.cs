@@ -12,9 +12,7 @@ public class LookUpAndDown : MonoBehaviour {
     // Update is called once per frame
     void Update ()
     {
-        float xPlaceholder = 0.0f;
-        
-            Quaternion target = Quaternion.Euler(xPlaceholder, 0, 0);
+            Quaternion target = Quaternion.identity;
             // Eases the camera toward level pitch slowly, at a rate scaled by frame time.
             transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime*0.1f);
         
