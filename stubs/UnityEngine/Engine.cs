@@ -101,6 +101,5 @@ namespace UnityEngine
 
         public static bool GetButtonDown(string buttonName) => buttonName == Pressed;
         public static bool GetKeyDown(KeyCode key) => key.ToString() == Pressed;
-        public static bool GetKey(KeyCode key) => GetKeyDown(key);
     }
 }
